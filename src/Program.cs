@@ -1,14 +1,13 @@
 using System;
 using System.Windows.Forms;
 
-namespace WindowsApplication1
+namespace WindowsApplication1;
+
+static class Program
 {
-    static class Program
+    [STAThread]
+    static void Main()
     {
-        [STAThread]
-        static void Main()
-        {
-            Application.Run(new Form1());
-        }
+        Application.Run(new Form1());
     }
 }

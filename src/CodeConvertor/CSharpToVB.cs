@@ -6,353 +6,210 @@ using Microsoft.CodeAnalysis.CSharp;
 using Microsoft.CodeAnalysis.CSharp.Syntax;
 using VB = Microsoft.CodeAnalysis.VisualBasic;
 
-namespace CodeConvert.CodeConvertor
+namespace CodeConvert.CodeConvertor;
+
+// C# to Visual Basic: members by M, statements by S, expressions and type names by E.
+class CSharpToVB : Converter
 {
-    // C# to Visual Basic: members by Member, statements by Stmt, expressions and type names by E.
-    class CSharpToVB : Converter
+    string container = "";
+
+    protected override string File(SyntaxNode root)
     {
-        string container = "";
-
-        protected override string Remark => "'";
-
-        protected override Compilation Compile(SyntaxTree tree) => CSharpCompilation.Create("Code", new[] { tree }, References);
-
-        protected override void File(SyntaxNode root)
-        {
-            var unit = (CompilationUnitSyntax)root;
-            Body(unit.Usings, n =>
-            {
-                var u = (UsingDirectiveSyntax)n;
-                Line($"Imports {(u.Alias == null ? "" : u.Alias.Name.Identifier.Text + " = ")}{E(u.Name)}");
-            });
-            Body(unit.Members, Member);
-        }
-
-        static string Id(SyntaxToken token) => VB.SyntaxFacts.GetKeywordKind(token.ValueText) != VB.SyntaxKind.None ? $"[{token.ValueText}]" : token.ValueText;
-
-        static IEnumerable<SyntaxNode> Stmts(StatementSyntax s) => s is BlockSyntax b ? b.Statements : new[] { s };
-
-        string Mods(SyntaxTokenList modifiers, bool type = false)
-        {
-            if (container == "Interface" && !type)
-                return "";
-            var words = modifiers.Select(m => m.Text switch
-            {
-                "static" => type || container == "Module" ? "" : "Shared",
-                "abstract" when !type => "MustOverride",
-                "sealed" when !type => "NotOverridable",
-                var w => ToVB[w]
-            }).ToList();
-            if (!type && !modifiers.Any(m => m.Text is "public" or "private" or "internal" or "protected"))
-                words.Insert(0, "Private");
-            return string.Concat(words.Where(w => w != "").Select(w => w + " "));
-        }
-
-        string Declare(TypeSyntax type, VariableDeclaratorSyntax v) =>
-            Id(v.Identifier) + (type.IsVar ? "" : " As " + E(type)) + (v.Initializer == null ? "" : " = " + E(v.Initializer.Value));
-
-        string Params(BaseParameterListSyntax list) => string.Join(", ", list.Parameters.Select(p =>
-            (p.Default != null ? "Optional " : "") + (p.Modifiers.Any(m => m.Text is "ref" or "out") ? "ByRef " : p.Modifiers.Any(m => m.Text == "params") ? "ParamArray " : "")
-            + Id(p.Identifier) + (p.Type == null ? "" : " As " + E(p.Type)) + (p.Default == null ? "" : " = " + E(p.Default.Value))));
-
-        static string TypeParams(TypeParameterListSyntax list) => list == null ? "" : $"(Of {string.Join(", ", list.Parameters.Select(p => p.Identifier.Text))})";
-
-        string Args(BaseArgumentListSyntax list) => string.Join(", ", list.Arguments.Select(a => (a.NameColon == null ? "" : a.NameColon.Name.Identifier.Text + ":=") + E(a.Expression)));
-
-        // Visual Basic names the interface member that a member implements.
-        string Implements(MemberDeclarationSyntax m)
-        {
-            var symbol = Model.GetDeclaredSymbol(m);
-            var type = symbol.ContainingType;
-            var names = type.AllInterfaces.SelectMany(i => i.GetMembers()).Where(i => SymbolEqualityComparer.Default.Equals(type.FindImplementationForInterfaceMember(i), symbol))
-                .Select(i => VB.SymbolDisplay.ToDisplayString(i.ContainingType, SymbolDisplayFormat.MinimallyQualifiedFormat) + "." + i.Name).ToList();
-            return names.Any() ? " Implements " + string.Join(", ", names) : "";
-        }
-
-        // The body of a method or accessor: its block, or the expression after =>.
-        void Code(BlockSyntax block, ArrowExpressionClauseSyntax arrow, bool returns, string tail)
-        {
-            level++;
-            if (block != null)
-                Body(block.Statements, Stmt);
-            else
-                Line((returns ? "Return " : "") + Expr(arrow.Expression));
-            level--;
-            Line(tail);
-        }
-
-        void Member(SyntaxNode node)
-        {
-            switch (node)
-            {
-                case BaseNamespaceDeclarationSyntax ns:
-                    Nest("Namespace " + E(ns.Name), ns.Members, Member, "End Namespace");
-                    break;
-                case EnumDeclarationSyntax en:
-                    Nest($"{Mods(en.Modifiers, true)}Enum {en.Identifier.Text}{(en.BaseList == null ? "" : " As " + E(en.BaseList.Types[0].Type))}", en.Members, m =>
-                    {
-                        var em = (EnumMemberDeclarationSyntax)m;
-                        Line(Id(em.Identifier) + (em.EqualsValue == null ? "" : " = " + E(em.EqualsValue.Value)));
-                    }, "End Enum");
-                    break;
-                case TypeDeclarationSyntax td when !(td is RecordDeclarationSyntax):
-                    string kind = td is StructDeclarationSyntax ? "Structure" : td is InterfaceDeclarationSyntax ? "Interface" : td.Modifiers.Any(m => m.Text == "static") ? "Module" : "Class";
-                    Line($"{Mods(td.Modifiers, true)}{kind} {td.Identifier.Text}{TypeParams(td.TypeParameterList)}");
-                    string outer = container;
-                    container = kind;
-                    level++;
-                    foreach (var b in td.BaseList?.Types ?? default)
-                        Line((kind == "Interface" || kind == "Class" && Model.GetTypeInfo(b.Type).Type?.TypeKind != TypeKind.Interface ? "Inherits " : "Implements ") + E(b.Type));
-                    Body(td.Members, Member);
-                    level--;
-                    container = outer;
-                    Line("End " + kind);
-                    break;
-                case FieldDeclarationSyntax f:
-                    foreach (var v in f.Declaration.Variables)
-                        Line(Mods(f.Modifiers) + Declare(f.Declaration.Type, v));
-                    break;
-                case MethodDeclarationSyntax m:
-                    string sub = m.ReturnType is PredefinedTypeSyntax p && p.Keyword.IsKind(SyntaxKind.VoidKeyword) ? "Sub" : null;
-                    Line($"{Mods(m.Modifiers)}{sub ?? "Function"} {Id(m.Identifier)}{TypeParams(m.TypeParameterList)}({Params(m.ParameterList)}){(sub != null ? "" : " As " + E(m.ReturnType))}{Implements(m)}");
-                    if (m.Body != null || m.ExpressionBody != null)
-                        Code(m.Body, m.ExpressionBody, sub == null, "End " + (sub ?? "Function"));
-                    break;
-                case ConstructorDeclarationSyntax c:
-                    Line($"{Mods(c.Modifiers)}Sub New({Params(c.ParameterList)})");
-                    if (c.Initializer != null)
-                        Line($"    {(c.Initializer.ThisOrBaseKeyword.IsKind(SyntaxKind.BaseKeyword) ? "MyBase" : "Me")}.New({Args(c.Initializer.ArgumentList)})");
-                    Code(c.Body, c.ExpressionBody, false, "End Sub");
-                    break;
-                case PropertyDeclarationSyntax pd:
-                    var accessors = pd.AccessorList?.Accessors.ToList() ?? new List<AccessorDeclarationSyntax>();
-                    bool readOnly = !accessors.Any(a => !a.Keyword.IsKind(SyntaxKind.GetKeyword));
-                    Line($"{Mods(pd.Modifiers)}{(readOnly ? "ReadOnly " : "")}Property {Id(pd.Identifier)} As {E(pd.Type)}{(pd.Initializer == null ? "" : " = " + E(pd.Initializer.Value))}{Implements(pd)}");
-                    if (pd.ExpressionBody != null || accessors.Any(a => a.Body != null || a.ExpressionBody != null))
-                    {
-                        level++;
-                        if (pd.ExpressionBody != null)
-                        {
-                            Line("Get");
-                            Code(null, pd.ExpressionBody, true, "End Get");
-                        }
-                        foreach (var a in accessors)
-                        {
-                            bool get = a.Keyword.IsKind(SyntaxKind.GetKeyword);
-                            Line(string.Concat(a.Modifiers.Select(x => ToVB[x.Text] + " ")) + (get ? "Get" : $"Set(value As {E(pd.Type)})"));
-                            Code(a.Body, a.ExpressionBody, get, get ? "End Get" : "End Set");
-                        }
-                        level--;
-                        Line("End Property");
-                    }
-                    break;
-                default:
-                    throw new NotSupportedException();
-            }
-        }
-
-        // break and continue name the block they leave: the nearest loop, or for break a switch.
-        static string Exit(SyntaxNode node, bool inSwitch) => node.Ancestors().Select(a =>
-            a is SwitchStatementSyntax && inSwitch ? "Select" : a is ForStatementSyntax || a is ForEachStatementSyntax ? "For" : a is WhileStatementSyntax ? "While" : a is DoStatementSyntax ? "Do" : null)
-            .First(k => k != null);
-
-        // The last value of a counter bounded by <, <=, > or >=: one more or one less than the bound.
-        string Offset(ExpressionSyntax e, int by) => by == 0 ? E(e) : e is LiteralExpressionSyntax l && l.Token.Value is int i ? (i + by).ToString() : E(e) + (by > 0 ? " + 1" : " - 1");
-
-        void Stmt(SyntaxNode node)
-        {
-            switch (node)
-            {
-                case BlockSyntax b:
-                    Body(b.Statements, Stmt);
-                    break;
-                case LocalDeclarationStatementSyntax ld:
-                    foreach (var v in ld.Declaration.Variables)
-                        Line((ld.IsConst ? "Const " : "Dim ") + Declare(ld.Declaration.Type, v));
-                    break;
-                case ExpressionStatementSyntax es:
-                    Line(Expr(es.Expression));
-                    break;
-                case IfStatementSyntax i:
-                    Nest($"If {E(i.Condition)} Then", Stmts(i.Statement), Stmt, null);
-                    while (i.Else?.Statement is IfStatementSyntax ei)
-                    {
-                        Nest($"ElseIf {E(ei.Condition)} Then", Stmts(ei.Statement), Stmt, null);
-                        i = ei;
-                    }
-                    if (i.Else != null)
-                        Nest("Else", Stmts(i.Else.Statement), Stmt, null);
-                    Line("End If");
-                    break;
-                case SwitchStatementSyntax sw:
-                    Nest($"Select Case {E(sw.Expression)}", sw.Sections, s =>
-                    {
-                        var section = (SwitchSectionSyntax)s;
-                        Nest(section.Labels.Any(l => l is DefaultSwitchLabelSyntax) ? "Case Else" : "Case " + string.Join(", ", section.Labels.Select(l => E(((CaseSwitchLabelSyntax)l).Value))),
-                            section.Statements.Where(x => !(x is BreakStatementSyntax && x == section.Statements.Last())), Stmt, null);
-                    }, "End Select");
-                    break;
-                case ForStatementSyntax f:
-                    var counter = f.Declaration.Variables.Single();
-                    var bound = (BinaryExpressionSyntax)f.Condition;
-                    if (((IdentifierNameSyntax)bound.Left).Identifier.Text != counter.Identifier.Text)
-                        throw new NotSupportedException();
-                    string step = f.Incrementors.Single() switch
-                    {
-                        PostfixUnaryExpressionSyntax { OperatorToken.Text: "++" } or PrefixUnaryExpressionSyntax { OperatorToken.Text: "++" } => "",
-                        PostfixUnaryExpressionSyntax { OperatorToken.Text: "--" } or PrefixUnaryExpressionSyntax { OperatorToken.Text: "--" } => " Step -1",
-                        AssignmentExpressionSyntax { OperatorToken.Text: "+=" } a => " Step " + E(a.Right),
-                        AssignmentExpressionSyntax { OperatorToken.Text: "-=" } a => " Step -" + E(a.Right),
-                        _ => throw new NotSupportedException()
-                    };
-                    string to = Offset(bound.Right, bound.OperatorToken.Text switch { "<" => -1, ">" => 1, "<=" or ">=" => 0, _ => throw new NotSupportedException() });
-                    Nest($"For {Declare(f.Declaration.Type, counter)} To {to}{step}", Stmts(f.Statement), Stmt, "Next");
-                    break;
-                case ForEachStatementSyntax fe:
-                    Nest($"For Each {Id(fe.Identifier)}{(fe.Type.IsVar ? "" : " As " + E(fe.Type))} In {E(fe.Expression)}", Stmts(fe.Statement), Stmt, "Next");
-                    break;
-                case WhileStatementSyntax w:
-                    Nest($"While {E(w.Condition)}", Stmts(w.Statement), Stmt, "End While");
-                    break;
-                case DoStatementSyntax d:
-                    Nest("Do", Stmts(d.Statement), Stmt, $"Loop While {E(d.Condition)}");
-                    break;
-                case TryStatementSyntax t:
-                    Nest("Try", t.Block.Statements, Stmt, null);
-                    foreach (var c in t.Catches)
-                        Nest((c.Declaration == null ? "Catch" : $"Catch {(c.Declaration.Identifier.Text == "" ? "ex" : Id(c.Declaration.Identifier))} As {E(c.Declaration.Type)}")
-                            + (c.Filter == null ? "" : " When " + E(c.Filter.FilterExpression)), c.Block.Statements, Stmt, null);
-                    if (t.Finally != null)
-                        Nest("Finally", t.Finally.Block.Statements, Stmt, null);
-                    Line("End Try");
-                    break;
-                case UsingStatementSyntax u:
-                    Nest("Using " + (u.Declaration != null ? Declare(u.Declaration.Type, u.Declaration.Variables.Single()) : E(u.Expression)), Stmts(u.Statement), Stmt, "End Using");
-                    break;
-                case ReturnStatementSyntax r:
-                    Line("Return" + (r.Expression == null ? "" : " " + E(r.Expression)));
-                    break;
-                case ThrowStatementSyntax th:
-                    Line("Throw" + (th.Expression == null ? "" : " " + E(th.Expression)));
-                    break;
-                case BreakStatementSyntax _:
-                    Line("Exit " + Exit(node, true));
-                    break;
-                case ContinueStatementSyntax _:
-                    Line("Continue " + Exit(node, false));
-                    break;
-                case EmptyStatementSyntax _:
-                    break;
-                default:
-                    throw new NotSupportedException();
-            }
-        }
-
-        // An expression that stands as a statement: assignments and ++ and -- are statements in Visual Basic.
-        string Expr(ExpressionSyntax e)
-        {
-            switch (e)
-            {
-                case AssignmentExpressionSyntax a:
-                    string op = a.IsKind(SyntaxKind.DivideAssignmentExpression) && Integral(a.Left) ? "\\="
-                        : a.IsKind(SyntaxKind.AddAssignmentExpression) && Model.GetTypeInfo(a.Left).Type?.SpecialType == SpecialType.System_String ? "&=" : ToVB[a.OperatorToken.Text];
-                    return $"{E(a.Left)} {op} {E(a.Right)}";
-                case PostfixUnaryExpressionSyntax p:
-                    return $"{E(p.Operand)} {p.OperatorToken.Text[0]}= 1";
-                case PrefixUnaryExpressionSyntax p when p.OperatorToken.Text is "++" or "--":
-                    return $"{E(p.Operand)} {p.OperatorToken.Text[0]}= 1";
-                default:
-                    return E(e);
-            }
-        }
-
-        string E(SyntaxNode node)
-        {
-            switch (node)
-            {
-                case LiteralExpressionSyntax l:
-                    if (l.Token.Value is string || l.Token.Value is char)
-                        return VB.SymbolDisplay.FormatPrimitive(l.Token.Value, true, false);
-                    if (!l.IsKind(SyntaxKind.NumericLiteralExpression))
-                        return ToVB[l.Token.Text];
-                    if (l.Token.Text.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
-                        return "&H" + l.Token.Text.Substring(2);
-                    var m = Number(l.Token.Text);
-                    return m.Groups[1].Value + m.Groups[2].Value.ToUpperInvariant() switch
-                    {
-                        "M" => "D",
-                        "D" => "R",
-                        "U" => "UI",
-                        "LU" => "UL",
-                        var s => s
-                    };
-                case InstanceExpressionSyntax _:
-                    return ToVB[node.ToString()];
-                case IdentifierNameSyntax id:
-                    return Id(id.Identifier);
-                case GenericNameSyntax g:
-                    return $"{Id(g.Identifier)}(Of {string.Join(", ", g.TypeArgumentList.Arguments.Select(E))})";
-                case QualifiedNameSyntax q:
-                    return $"{E(q.Left)}.{E(q.Right)}";
-                case PredefinedTypeSyntax p:
-                    return ToVB[p.Keyword.Text];
-                case ArrayTypeSyntax at:
-                    return E(at.ElementType) + "()";
-                case NullableTypeSyntax nt:
-                    return E(nt.ElementType) + "?";
-                case MemberAccessExpressionSyntax ma:
-                    return $"{E(ma.Expression)}.{E(ma.Name)}";
-                case InvocationExpressionSyntax inv:
-                    return $"{E(inv.Expression)}({Args(inv.ArgumentList)})";
-                case ElementAccessExpressionSyntax ea:
-                    return $"{E(ea.Expression)}({Args(ea.ArgumentList)})";
-                case ObjectCreationExpressionSyntax oc:
-                    return $"New {E(oc.Type)}({(oc.ArgumentList == null ? "" : Args(oc.ArgumentList))})" + (oc.Initializer == null ? "" : " From " + E(oc.Initializer));
-                case ArrayCreationExpressionSyntax ac:
-                    var sizes = ac.Type.RankSpecifiers[0].Sizes.Where(s => !(s is OmittedArraySizeExpressionSyntax));
-                    return $"New {E(ac.Type.ElementType)}({string.Join(", ", sizes.Select(s => Offset(s, -1)))}) {(ac.Initializer == null ? "{}" : E(ac.Initializer))}";
-                case ImplicitArrayCreationExpressionSyntax ia:
-                    return E(ia.Initializer);
-                case InitializerExpressionSyntax ie:
-                    return $"{{{string.Join(", ", ie.Expressions.Select(E))}}}";
-                case BinaryExpressionSyntax b:
-                    string left = E(b.Left), right = E(b.Right);
-                    switch (b.Kind())
-                    {
-                        case SyntaxKind.CoalesceExpression:
-                            return $"If({left}, {right})";
-                        case SyntaxKind.IsExpression:
-                            return $"TypeOf {left} Is {right}";
-                        case SyntaxKind.AsExpression:
-                            return $"TryCast({left}, {right})";
-                        case SyntaxKind.EqualsExpression when b.Right.IsKind(SyntaxKind.NullLiteralExpression):
-                            return $"{left} Is Nothing";
-                        case SyntaxKind.NotEqualsExpression when b.Right.IsKind(SyntaxKind.NullLiteralExpression):
-                            return $"{left} IsNot Nothing";
-                        case SyntaxKind.DivideExpression when Integral(b.Left) && Integral(b.Right):
-                            return $"{left} \\ {right}";
-                        case SyntaxKind.AddExpression when Model.GetTypeInfo(b).Type?.SpecialType == SpecialType.System_String:
-                            return $"{left} & {right}";
-                    }
-                    return $"{left} {ToVB[b.OperatorToken.Text]} {right}";
-                case PrefixUnaryExpressionSyntax pu:
-                    string word = ToVB[pu.OperatorToken.Text];
-                    return word + (char.IsLetter(word[0]) ? " " : "") + E(pu.Operand);
-                case ParenthesizedExpressionSyntax pe:
-                    return $"({E(pe.Expression)})";
-                case CastExpressionSyntax c:
-                    return $"CType({E(c.Expression)}, {E(c.Type)})";
-                case ConditionalExpressionSyntax ce:
-                    return $"If({E(ce.Condition)}, {E(ce.WhenTrue)}, {E(ce.WhenFalse)})";
-                case TypeOfExpressionSyntax to:
-                    return $"GetType({E(to.Type)})";
-                case LambdaExpressionSyntax lambda:
-                    bool sub = (Model.GetSymbolInfo(lambda).Symbol as IMethodSymbol)?.ReturnsVoid == true;
-                    string parameters = lambda is SimpleLambdaExpressionSyntax sl ? Id(sl.Parameter.Identifier) : Params(((ParenthesizedLambdaExpressionSyntax)lambda).ParameterList);
-                    return $"{(sub ? "Sub" : "Function")}({parameters}) {(sub ? Expr((ExpressionSyntax)lambda.Body) : E(lambda.Body))}";
-                default:
-                    throw new NotSupportedException();
-            }
-        }
+        var unit = (CompilationUnitSyntax)root;
+        return Lines(unit.Usings, n => "Imports " + E(((UsingDirectiveSyntax)n).Name)) + Lines(unit.Members, M);
     }
+
+    string B(string head, IEnumerable<SyntaxNode> nodes, string tail, Func<SyntaxNode, string> convert = null) => Block(head, nodes, convert ?? S, tail);
+
+    static IEnumerable<SyntaxNode> Stmts(StatementSyntax s) => s is BlockSyntax b ? b.Statements : new[] { s };
+
+    string Mods(SyntaxTokenList modifiers, bool type = false) => container == "Interface" && !type ? ""
+        : (type || modifiers.Any(m => m.Text is "public" or "private" or "internal" or "protected") ? "" : "Private ") + string.Concat(modifiers.Select(m => m.Text switch
+        {
+            "static" => type || container == "Module" ? "" : "Shared ",
+            "abstract" when !type => "MustOverride ",
+            "sealed" when !type => "NotOverridable ",
+            var w => ToVB[w] + " "
+        }));
+
+    string Declare(TypeSyntax type, VariableDeclaratorSyntax v) =>
+        v.Identifier.ValueText + (type.IsVar ? "" : " As " + E(type)) + Opt(" = ", v.Initializer?.Value);
+
+    string Params(BaseParameterListSyntax list) => string.Join(", ", list.Parameters.Select(p =>
+        (p.Default != null ? "Optional " : "") + (p.Modifiers.Any(m => m.Text is "ref" or "out") ? "ByRef " : "")
+        + p.Identifier.ValueText + (p.Type == null ? "" : " As " + E(p.Type)) + Opt(" = ", p.Default?.Value)));
+
+    static string TypeParams(TypeParameterListSyntax list) => list == null ? "" : $"(Of {string.Join(", ", list.Parameters.Select(p => p.Identifier.Text))})";
+
+    string Args(BaseArgumentListSyntax list) => string.Join(", ", list.Arguments.Select(a => E(a.Expression)));
+
+    // Visual Basic names the interface members that a member implements.
+    string Implements(MemberDeclarationSyntax m)
+    {
+        var symbol = Model.GetDeclaredSymbol(m);
+        var names = symbol.ContainingType.AllInterfaces.SelectMany(i => i.GetMembers()).Where(i => symbol.Equals(symbol.ContainingType.FindImplementationForInterfaceMember(i)));
+        return names.Any() ? " Implements " + string.Join(", ", names.Select(i => i.ContainingType.Name + "." + i.Name)) : "";
+    }
+
+    string Body(BlockSyntax block, ArrowExpressionClauseSyntax arrow, bool returns) =>
+        block != null ? Indent(Lines(block.Statements, S)) : arrow != null ? Indent((returns ? "Return " : "") + Expr(arrow.Expression) + "\n") : null;
+
+    string M(SyntaxNode node) => node switch
+    {
+        BaseNamespaceDeclarationSyntax n => B("Namespace " + E(n.Name), n.Members, "End Namespace", M),
+        EnumDeclarationSyntax e => B($"{Mods(e.Modifiers, true)}Enum {e.Identifier.Text}{Opt(" As ", e.BaseList?.Types[0].Type)}", e.Members, "End Enum",
+            m => m is EnumMemberDeclarationSyntax x ? x.Identifier.ValueText + Opt(" = ", x.EqualsValue?.Value) : ""),
+        TypeDeclarationSyntax t => Type(t),
+        FieldDeclarationSyntax f => string.Join("\n", f.Declaration.Variables.Select(v => Mods(f.Modifiers) + Declare(f.Declaration.Type, v))),
+        MethodDeclarationSyntax m => Method(m),
+        ConstructorDeclarationSyntax c => $"{Mods(c.Modifiers)}Sub New({Params(c.ParameterList)})\n" + (c.Initializer == null ? ""
+            : $"    {(c.Initializer.ThisOrBaseKeyword.IsKind(SyntaxKind.BaseKeyword) ? "MyBase" : "Me")}.New({Args(c.Initializer.ArgumentList)})\n") + Body(c.Body, c.ExpressionBody, false) + "End Sub",
+        PropertyDeclarationSyntax p => Property(p),
+        _ => throw new NotSupportedException()
+    };
+
+    string Type(TypeDeclarationSyntax t)
+    {
+        string kind = t is StructDeclarationSyntax ? "Structure" : t is InterfaceDeclarationSyntax ? "Interface" : t.Modifiers.Any(SyntaxKind.StaticKeyword) ? "Module" : "Class", outer = container;
+        string head = $"{Mods(t.Modifiers, true)}{kind} {t.Identifier.Text}{TypeParams(t.TypeParameterList)}" + string.Concat((t.BaseList?.Types ?? default).Select(b =>
+            (kind == "Interface" || kind == "Class" && Model.GetTypeInfo(b.Type).Type?.TypeKind != TypeKind.Interface ? "\n    Inherits " : "\n    Implements ") + E(b.Type)));
+        container = kind;
+        head = B(head, t.Members, "End " + kind, M);
+        container = outer;
+        return head;
+    }
+
+    string Method(MethodDeclarationSyntax m)
+    {
+        string kind = m.ReturnType.ToString() == "void" ? "Sub" : "Function", body = Body(m.Body, m.ExpressionBody, kind == "Function");
+        return $"{Mods(m.Modifiers)}{kind} {m.Identifier.ValueText}{TypeParams(m.TypeParameterList)}({Params(m.ParameterList)}){(kind == "Sub" ? "" : " As " + E(m.ReturnType))}{Implements(m)}"
+            + (body == null ? "" : $"\n{body}End {kind}");
+    }
+
+    string Property(PropertyDeclarationSyntax p)
+    {
+        var accessors = p.AccessorList?.Accessors.ToList() ?? new List<AccessorDeclarationSyntax>();
+        string head = $"{Mods(p.Modifiers)}{(accessors.All(a => a.Keyword.Text == "get") ? "ReadOnly " : "")}Property {p.Identifier.ValueText} As {E(p.Type)}"
+            + Opt(" = ", p.Initializer?.Value) + Implements(p);
+        return p.ExpressionBody != null ? $"{head}\n    Get\n{Indent(Body(null, p.ExpressionBody, true))}    End Get\nEnd Property"
+            : accessors.All(a => a.Body == null && a.ExpressionBody == null) ? head
+            : head + "\n" + Indent(string.Concat(accessors.Select(a => a.Keyword.Text == "get" ? $"Get\n{Body(a.Body, a.ExpressionBody, true)}End Get\n"
+                : $"Set(value As {E(p.Type)})\n{Body(a.Body, a.ExpressionBody, false)}End Set\n"))) + "End Property";
+    }
+
+    // break and continue name the loop, or for break the switch, that they leave.
+    static string Exit(SyntaxNode node, bool inSwitch) => node.Ancestors().Select(a => a switch
+    {
+        SwitchStatementSyntax when inSwitch => "Select",
+        ForStatementSyntax or ForEachStatementSyntax => "For",
+        WhileStatementSyntax => "While",
+        DoStatementSyntax => "Do",
+        _ => null
+    }).First(k => k != null);
+
+    string Offset(ExpressionSyntax e, int by) => E(e) + (by > 0 ? " + 1" : by < 0 ? " - 1" : "");
+
+    string If(IfStatementSyntax i) => B($"If {E(i.Condition)} Then", Stmts(i.Statement), "")
+        + (i.Else == null ? "" : i.Else.Statement is IfStatementSyntax e ? "Else" + If(e) : B("Else", Stmts(i.Else.Statement), ""));
+
+    string S(SyntaxNode node) => node switch
+    {
+        BlockSyntax b => Lines(b.Statements, S).TrimEnd('\n'),
+        LocalDeclarationStatementSyntax d => string.Join("\n", d.Declaration.Variables.Select(v => (d.IsConst ? "Const " : "Dim ") + Declare(d.Declaration.Type, v))),
+        ExpressionStatementSyntax e => Expr(e.Expression),
+        IfStatementSyntax i => If(i) + "End If",
+        SwitchStatementSyntax s => B($"Select Case {E(s.Expression)}", s.Sections, "End Select", x => x is SwitchSectionSyntax c
+            ? B(c.Labels.Any(l => l is DefaultSwitchLabelSyntax) ? "Case Else" : "Case " + string.Join(", ", c.Labels.Select(l => E(((CaseSwitchLabelSyntax)l).Value))),
+                c.Statements.Where(t => !(t is BreakStatementSyntax && t == c.Statements.Last())), "").TrimEnd('\n') : ""),
+        ForStatementSyntax f => For(f),
+        ForEachStatementSyntax f => B($"For Each {f.Identifier.ValueText}{(f.Type.IsVar ? "" : " As " + E(f.Type))} In {E(f.Expression)}", Stmts(f.Statement), "Next"),
+        WhileStatementSyntax w => B($"While {E(w.Condition)}", Stmts(w.Statement), "End While"),
+        DoStatementSyntax d => B("Do", Stmts(d.Statement), $"Loop While {E(d.Condition)}"),
+        TryStatementSyntax t => B("Try", t.Block.Statements, "") + string.Concat(t.Catches.Select(c => B(c.Declaration == null ? "Catch"
+            : $"Catch {c.Declaration.Identifier.ValueText} As {E(c.Declaration.Type)}", c.Block.Statements, "")))
+            + (t.Finally == null ? "" : B("Finally", t.Finally.Block.Statements, "")) + "End Try",
+        UsingStatementSyntax u => B("Using " + (u.Declaration != null ? Declare(u.Declaration.Type, u.Declaration.Variables.Single()) : E(u.Expression)), Stmts(u.Statement), "End Using"),
+        ReturnStatementSyntax r => "Return" + Opt(" ", r.Expression),
+        ThrowStatementSyntax t => "Throw" + Opt(" ", t.Expression),
+        BreakStatementSyntax _ => "Exit " + Exit(node, true),
+        ContinueStatementSyntax _ => "Continue " + Exit(node, false),
+        _ => throw new NotSupportedException()
+    };
+
+    // for (int i = a; i < b; i++) and its kin.
+    string For(ForStatementSyntax f)
+    {
+        var counter = f.Declaration.Variables.Single();
+        var bound = (BinaryExpressionSyntax)f.Condition;
+        string step = f.Incrementors.Single() switch
+        {
+            AssignmentExpressionSyntax a when a.OperatorToken.Text is "+=" or "-=" => $" Step {(a.OperatorToken.Text == "-=" ? "-" : "")}{E(a.Right)}",
+            var x => x.ToString().Contains("++") ? "" : x.ToString().Contains("--") ? " Step -1" : throw new NotSupportedException()
+        };
+        if (bound.Left.ToString() != counter.Identifier.Text)
+            throw new NotSupportedException();
+        var last = Offset(bound.Right, bound.OperatorToken.Text switch { "<" => -1, ">" => 1, "<=" or ">=" => 0, _ => throw new NotSupportedException() });
+        return B($"For {Declare(f.Declaration.Type, counter)} To {last}{step}", Stmts(f.Statement), "Next");
+    }
+
+    // Assignments, ++ and -- are statements in Visual Basic.
+    string Expr(ExpressionSyntax e) => e switch
+    {
+        AssignmentExpressionSyntax a => $"{E(a.Left)} {ToVB[a.OperatorToken.Text]} {E(a.Right)}",
+        PostfixUnaryExpressionSyntax p => $"{E(p.Operand)} {p.OperatorToken.Text[0]}= 1",
+        PrefixUnaryExpressionSyntax p when p.OperatorToken.Text is "++" or "--" => $"{E(p.Operand)} {p.OperatorToken.Text[0]}= 1",
+        _ => E(e)
+    };
+
+    string Binary(BinaryExpressionSyntax b)
+    {
+        string left = E(b.Left), right = E(b.Right);
+        return b.Kind() switch
+        {
+            SyntaxKind.CoalesceExpression => $"If({left}, {right})",
+            SyntaxKind.IsExpression => $"TypeOf {left} Is {right}",
+            SyntaxKind.AsExpression => $"TryCast({left}, {right})",
+            SyntaxKind.EqualsExpression when b.Right.IsKind(SyntaxKind.NullLiteralExpression) => $"{left} Is Nothing",
+            SyntaxKind.NotEqualsExpression when b.Right.IsKind(SyntaxKind.NullLiteralExpression) => $"{left} IsNot Nothing",
+            SyntaxKind.DivideExpression when Integral(b.Left) && Integral(b.Right) => $"{left} \\ {right}",
+            SyntaxKind.AddExpression when Model.GetTypeInfo(b).Type?.SpecialType == SpecialType.System_String => $"{left} & {right}",
+            _ => $"{left} {ToVB[b.OperatorToken.Text]} {right}"
+        };
+    }
+
+    string Lambda(LambdaExpressionSyntax l)
+    {
+        bool sub = (Model.GetSymbolInfo(l).Symbol as IMethodSymbol)?.ReturnsVoid == true;
+        string parameters = l is SimpleLambdaExpressionSyntax s ? s.Parameter.Identifier.ValueText : Params(((ParenthesizedLambdaExpressionSyntax)l).ParameterList);
+        return $"{(sub ? "Sub" : "Function")}({parameters}) {(sub ? Expr((ExpressionSyntax)l.Body) : E(l.Body))}";
+    }
+
+    protected override string E(SyntaxNode node) => node switch
+    {
+        LiteralExpressionSyntax l => l.Token.Value is string || l.Token.Value is char ? VB.SymbolDisplay.FormatPrimitive(l.Token.Value, true, false)
+            : l.IsKind(SyntaxKind.NumericLiteralExpression) ? Number(l.Token.Text, "&H", "M:D D:R U:UI LU:UL") : ToVB[l.Token.Text],
+        InstanceExpressionSyntax _ => ToVB[node.ToString()],
+        IdentifierNameSyntax id => id.Identifier.ValueText,
+        GenericNameSyntax g => $"{g.Identifier.ValueText}(Of {string.Join(", ", g.TypeArgumentList.Arguments.Select(E))})",
+        QualifiedNameSyntax q => $"{E(q.Left)}.{E(q.Right)}",
+        PredefinedTypeSyntax p => ToVB[p.Keyword.Text],
+        ArrayTypeSyntax a => E(a.ElementType) + "()",
+        NullableTypeSyntax n => E(n.ElementType) + "?",
+        MemberAccessExpressionSyntax m => $"{E(m.Expression)}.{E(m.Name)}",
+        InvocationExpressionSyntax i => $"{E(i.Expression)}({Args(i.ArgumentList)})",
+        ElementAccessExpressionSyntax a => $"{E(a.Expression)}({Args(a.ArgumentList)})",
+        ObjectCreationExpressionSyntax o => $"New {E(o.Type)}({(o.ArgumentList == null ? "" : Args(o.ArgumentList))})" + (o.Initializer == null ? "" : " From " + E(o.Initializer)),
+        ArrayCreationExpressionSyntax a => $"New {E(a.Type.ElementType)}({string.Join(", ", a.Type.RankSpecifiers[0].Sizes.Where(s => !(s is OmittedArraySizeExpressionSyntax)).Select(s => Offset(s, -1)))}) "
+            + (a.Initializer == null ? "{}" : E(a.Initializer)),
+        ImplicitArrayCreationExpressionSyntax a => E(a.Initializer),
+        InitializerExpressionSyntax i => $"{{{string.Join(", ", i.Expressions.Select(E))}}}",
+        BinaryExpressionSyntax b => Binary(b),
+        PrefixUnaryExpressionSyntax p => ToVB[p.OperatorToken.Text] + (p.OperatorToken.Text is "!" or "~" ? " " : "") + E(p.Operand),
+        ParenthesizedExpressionSyntax p => $"({E(p.Expression)})",
+        CastExpressionSyntax c => $"CType({E(c.Expression)}, {E(c.Type)})",
+        ConditionalExpressionSyntax c => $"If({E(c.Condition)}, {E(c.WhenTrue)}, {E(c.WhenFalse)})",
+        TypeOfExpressionSyntax t => $"GetType({E(t.Type)})",
+        LambdaExpressionSyntax l => Lambda(l),
+        _ => throw new NotSupportedException()
+    };
 }

@@ -1,23 +1,19 @@
-namespace WindowsApplication1.My
+namespace WindowsApplication1.My;
+
+// The default form instances of Visual Basic's My.Forms: a new one once the last was closed.
+internal static class MyProject
 {
-    // The default form instances that Visual Basic's My.Forms hands out.
-    internal static class MyProject
+    internal static class Forms
     {
-        internal static class Forms
+        private static About _About;
+
+        public static About About
         {
-            private static WindowsApplication1.About _About;
-
-            public static WindowsApplication1.About About
+            get
             {
-                get
-                {
-                    if (_About == null || _About.IsDisposed)
-                    {
-                        _About = new WindowsApplication1.About();
-                    }
-
-                    return _About;
-                }
+                if (_About == null || _About.IsDisposed)
+                    _About = new About();
+                return _About;
             }
         }
     }
