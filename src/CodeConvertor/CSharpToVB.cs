@@ -28,7 +28,6 @@ class CSharpToVB : Converter
         {
             "static" => type || container == "Module" ? "" : "Shared ",
             "abstract" when !type => "MustOverride ",
-            "sealed" when !type => "NotOverridable ",
             var w => ToVB[w] + " "
         }));
 
@@ -42,14 +41,6 @@ class CSharpToVB : Converter
     static string TypeParams(TypeParameterListSyntax list) => list == null ? "" : $"(Of {string.Join(", ", list.Parameters.Select(p => p.Identifier.Text))})";
 
     string Args(BaseArgumentListSyntax list) => string.Join(", ", list.Arguments.Select(a => E(a.Expression)));
-
-    // Visual Basic names the interface members that a member implements.
-    string Implements(MemberDeclarationSyntax m)
-    {
-        var symbol = Model.GetDeclaredSymbol(m);
-        var names = symbol.ContainingType.AllInterfaces.SelectMany(i => i.GetMembers()).Where(i => symbol.Equals(symbol.ContainingType.FindImplementationForInterfaceMember(i)));
-        return names.Any() ? " Implements " + string.Join(", ", names.Select(i => i.ContainingType.Name + "." + i.Name)) : "";
-    }
 
     string Body(BlockSyntax block, ArrowExpressionClauseSyntax arrow, bool returns) =>
         block != null ? Indent(Lines(block.Statements, S)) : arrow != null ? Indent((returns ? "Return " : "") + Expr(arrow.Expression) + "\n") : null;
@@ -82,19 +73,17 @@ class CSharpToVB : Converter
     string Method(MethodDeclarationSyntax m)
     {
         string kind = m.ReturnType.ToString() == "void" ? "Sub" : "Function", body = Body(m.Body, m.ExpressionBody, kind == "Function");
-        return $"{Mods(m.Modifiers)}{kind} {m.Identifier.ValueText}{TypeParams(m.TypeParameterList)}({Params(m.ParameterList)}){(kind == "Sub" ? "" : " As " + E(m.ReturnType))}{Implements(m)}"
+        return $"{Mods(m.Modifiers)}{kind} {m.Identifier.ValueText}{TypeParams(m.TypeParameterList)}({Params(m.ParameterList)}){(kind == "Sub" ? "" : " As " + E(m.ReturnType))}"
             + (body == null ? "" : $"\n{body}End {kind}");
     }
 
+    // A property with => alone has a get alone.
     string Property(PropertyDeclarationSyntax p)
     {
-        var accessors = p.AccessorList?.Accessors.ToList() ?? new List<AccessorDeclarationSyntax>();
-        string head = $"{Mods(p.Modifiers)}{(accessors.All(a => a.Keyword.Text == "get") ? "ReadOnly " : "")}Property {p.Identifier.ValueText} As {E(p.Type)}"
-            + Opt(" = ", p.Initializer?.Value) + Implements(p);
-        return p.ExpressionBody != null ? $"{head}\n    Get\n{Indent(Body(null, p.ExpressionBody, true))}    End Get\nEnd Property"
-            : accessors.All(a => a.Body == null && a.ExpressionBody == null) ? head
-            : head + "\n" + Indent(string.Concat(accessors.Select(a => a.Keyword.Text == "get" ? $"Get\n{Body(a.Body, a.ExpressionBody, true)}End Get\n"
-                : $"Set(value As {E(p.Type)})\n{Body(a.Body, a.ExpressionBody, false)}End Set\n"))) + "End Property";
+        var accessors = p.AccessorList?.Accessors.Select(a => (a.Keyword.Text, a.Body, a.ExpressionBody)).ToList() ?? new() { ("get", null, p.ExpressionBody) };
+        string head = $"{Mods(p.Modifiers)}{(accessors.All(a => a.Text == "get") ? "ReadOnly " : "")}Property {p.Identifier.ValueText} As {E(p.Type)}" + Opt(" = ", p.Initializer?.Value);
+        return accessors.All(a => a.Body == null && a.ExpressionBody == null) ? head : head + "\n" + Indent(string.Concat(accessors.Select(a => a.Text == "get"
+            ? $"Get\n{Body(a.Body, a.ExpressionBody, true)}End Get\n" : $"Set(value As {E(p.Type)})\n{Body(a.Body, a.ExpressionBody, false)}End Set\n"))) + "End Property";
     }
 
     // break and continue name the loop, or for break the switch, that they leave.
@@ -102,12 +91,10 @@ class CSharpToVB : Converter
     {
         SwitchStatementSyntax when inSwitch => "Select",
         ForStatementSyntax or ForEachStatementSyntax => "For",
-        WhileStatementSyntax => "While",
-        DoStatementSyntax => "Do",
+        WhileStatementSyntax or DoStatementSyntax => "Do",
         _ => null
     }).First(k => k != null);
 
-    string Offset(ExpressionSyntax e, int by) => E(e) + (by > 0 ? " + 1" : by < 0 ? " - 1" : "");
 
     string If(IfStatementSyntax i) => B($"If {E(i.Condition)} Then", Stmts(i.Statement), "")
         + (i.Else == null ? "" : i.Else.Statement is IfStatementSyntax e ? "Else" + If(e) : B("Else", Stmts(i.Else.Statement), ""));
@@ -123,7 +110,7 @@ class CSharpToVB : Converter
                 c.Statements.Where(t => !(t is BreakStatementSyntax && t == c.Statements.Last())), "").TrimEnd('\n') : ""),
         ForStatementSyntax f => For(f),
         ForEachStatementSyntax f => B($"For Each {f.Identifier.ValueText}{(f.Type.IsVar ? "" : " As " + E(f.Type))} In {E(f.Expression)}", Stmts(f.Statement), "Next"),
-        WhileStatementSyntax w => B($"While {E(w.Condition)}", Stmts(w.Statement), "End While"),
+        WhileStatementSyntax w => B($"Do While {E(w.Condition)}", Stmts(w.Statement), "Loop"),
         DoStatementSyntax d => B("Do", Stmts(d.Statement), $"Loop While {E(d.Condition)}"),
         TryStatementSyntax t => B("Try", t.Block.Statements, "") + string.Concat(t.Catches.Select(c => B(c.Declaration == null ? "Catch"
             : $"Catch {c.Declaration.Identifier.ValueText} As {E(c.Declaration.Type)}", c.Block.Statements, "")))
@@ -148,7 +135,7 @@ class CSharpToVB : Converter
         };
         if (bound.Left.ToString() != counter.Identifier.Text)
             throw new NotSupportedException();
-        var last = Offset(bound.Right, bound.OperatorToken.Text switch { "<" => -1, ">" => 1, "<=" or ">=" => 0, _ => throw new NotSupportedException() });
+        var last = E(bound.Right) + bound.OperatorToken.Text switch { "<" => " - 1", ">" => " + 1", "<=" or ">=" => "", _ => throw new NotSupportedException() };
         return B($"For {Declare(f.Declaration.Type, counter)} To {last}{step}", Stmts(f.Statement), "Next");
     }
 
@@ -199,7 +186,7 @@ class CSharpToVB : Converter
         InvocationExpressionSyntax i => $"{E(i.Expression)}({Args(i.ArgumentList)})",
         ElementAccessExpressionSyntax a => $"{E(a.Expression)}({Args(a.ArgumentList)})",
         ObjectCreationExpressionSyntax o => $"New {E(o.Type)}({(o.ArgumentList == null ? "" : Args(o.ArgumentList))})" + (o.Initializer == null ? "" : " From " + E(o.Initializer)),
-        ArrayCreationExpressionSyntax a => $"New {E(a.Type.ElementType)}({string.Join(", ", a.Type.RankSpecifiers[0].Sizes.Where(s => !(s is OmittedArraySizeExpressionSyntax)).Select(s => Offset(s, -1)))}) "
+        ArrayCreationExpressionSyntax a => $"New {E(a.Type.ElementType)}({string.Join(", ", a.Type.RankSpecifiers[0].Sizes.Where(s => !(s is OmittedArraySizeExpressionSyntax)).Select(s => E(s) + " - 1"))}) "
             + (a.Initializer == null ? "{}" : E(a.Initializer)),
         ImplicitArrayCreationExpressionSyntax a => E(a.Initializer),
         InitializerExpressionSyntax i => $"{{{string.Join(", ", i.Expressions.Select(E))}}}",

@@ -140,7 +140,7 @@ class VBToCSharp : Converter
     string M(SyntaxNode node) => node switch
     {
         NamespaceBlockSyntax n => B("namespace " + E(n.NamespaceStatement.Name), n.Members, M),
-        EnumBlockSyntax e => B($"{Mods(e.EnumStatement.Modifiers, "")}enum {e.EnumStatement.Identifier.Text}", e.Members,
+        EnumBlockSyntax { EnumStatement: var s } e => B($"{Mods(s.Modifiers, "")}enum {s.Identifier.Text}", e.Members,
             m => m is EnumMemberDeclarationSyntax x ? x.Identifier.Text + Opt(" = ", x.Initializer?.Value) + "," : ""),
         TypeBlockSyntax t => Type(t),
         FieldDeclarationSyntax f => string.Join("\n", f.Declarators.SelectMany(d => d.Names.Select(n => $"{Mods(f.Modifiers, "private ")}{Declare(d, n, null)};"))),
@@ -183,13 +183,12 @@ class VBToCSharp : Converter
         SelectBlockSyntax s => B($"switch ({E(s.SelectStatement.Expression)})", s.CaseBlocks, c => string.Concat(((CaseBlockSyntax)c).CaseStatement.Cases.Select(k => k is SimpleCaseClauseSyntax v
             ? $"case {E(v.Value)}:\n" : k is ElseCaseClauseSyntax ? "default:\n" : throw new NotSupportedException())) + Indent(Lines(((CaseBlockSyntax)c).Statements, S) + "break;")),
         ForBlockSyntax f => For(f.ForStatement, f.Statements),
-        ForEachBlockSyntax f => B($"foreach ({(f.ForEachStatement.ControlVariable is VariableDeclaratorSyntax d ? AsType(d.AsClause) + " " + d.Names[0].Identifier.Text : "var " + E(f.ForEachStatement.ControlVariable))} in {E(f.ForEachStatement.Expression)})", f.Statements),
+        ForEachBlockSyntax { ForEachStatement: var s } f => B($"foreach ({(s.ControlVariable is VariableDeclaratorSyntax d ? AsType(d.AsClause) + " " + d.Names[0].Identifier.Text : "var " + E(s.ControlVariable))} in {E(s.Expression)})", f.Statements),
         WhileBlockSyntax w => B($"while ({E(w.WhileStatement.Condition)})", w.Statements),
-        DoLoopBlockSyntax d => d.LoopStatement.WhileOrUntilClause == null ? B($"while ({Cond(d.DoStatement.WhileOrUntilClause)})", d.Statements)
-            : B("do", d.Statements) + $" while ({Cond(d.LoopStatement.WhileOrUntilClause)});",
-        TryBlockSyntax t => B("try", t.Statements) + string.Concat(t.CatchBlocks.Select(c => B(c.CatchStatement.AsClause == null ? "\ncatch"
-            : $"\ncatch ({AsType(c.CatchStatement.AsClause)} {c.CatchStatement.IdentifierName.Identifier.Text})", c.Statements))) + (t.FinallyBlock == null ? "" : B("\nfinally", t.FinallyBlock.Statements)),
-        UsingBlockSyntax u => B($"using ({(u.UsingStatement.Expression != null ? E(u.UsingStatement.Expression) : Declare(u.UsingStatement.Variables[0], u.UsingStatement.Variables[0].Names[0], null))})", u.Statements),
+        DoLoopBlockSyntax { LoopStatement.WhileOrUntilClause: var end } d => end == null ? B($"while ({Cond(d.DoStatement.WhileOrUntilClause)})", d.Statements) : B("do", d.Statements) + $" while ({Cond(end)});",
+        TryBlockSyntax t => B("try", t.Statements) + string.Concat(t.CatchBlocks.Select(c => B("\ncatch" + (c.CatchStatement is { AsClause: not null } s ? $" ({AsType(s.AsClause)} {s.IdentifierName})" : ""), c.Statements)))
+            + (t.FinallyBlock == null ? "" : B("\nfinally", t.FinallyBlock.Statements)),
+        UsingBlockSyntax { UsingStatement: var s } u => B($"using ({(s.Expression != null ? E(s.Expression) : Declare(s.Variables[0], s.Variables[0].Names[0], null))})", u.Statements),
         ReturnStatementSyntax r => "return" + Opt(" ", r.Expression) + ";",
         ThrowStatementSyntax t => "throw" + Opt(" ", t.Expression) + ";",
         ExitStatementSyntax x => x.BlockKeyword.Text is "Sub" or "Function" or "Property" ? "return;" : "break;",
@@ -222,7 +221,7 @@ class VBToCSharp : Converter
     protected override string E(SyntaxNode node) => node switch
     {
         LiteralExpressionSyntax l => l.Token.Value is string || l.Token.Value is char ? CS.SymbolDisplay.FormatPrimitive(l.Token.Value, true, false)
-            : l.IsKind(SyntaxKind.NumericLiteralExpression) ? Number(l.Token.Text, "0x", "D:M @:M R:D #:D !:F UI:U I: %: &:L S: US:") : ToCSharp[l.Token.Text],
+            : l.IsKind(SyntaxKind.NumericLiteralExpression) ? Number(l.Token.Text, "0x", "D:M R:D UI:U I: S: US:") : ToCSharp[l.Token.Text],
         InstanceExpressionSyntax i => ToCSharp[i.ToString()],
         IdentifierNameSyntax id => id.Identifier.ValueText,
         GenericNameSyntax g => $"{g.Identifier.Text}<{string.Join(", ", g.TypeArgumentList.Arguments.Select(E))}>",

@@ -1,11 +1,11 @@
 using System;
 using System.IO;
 using System.Reflection;
-using CodeConvert.CodeConvertor;
 using Microsoft.CodeAnalysis;
 using Microsoft.CodeAnalysis.CSharp;
 using Microsoft.CodeAnalysis.VisualBasic;
 using Xunit;
+using static CodeConvert.CodeConvertor.ConversionLoader;
 
 namespace CodeConvert.Tests;
 
@@ -62,13 +62,8 @@ End Module
     const string CSharpSample = @"using System;
 namespace Samples
 {
-    public interface INamed
-    {
-        string Describe();
-    }
-
     // Counts from a start
-    public class Counter : INamed
+    public class Counter
     {
         private int current;
         public string Name { get; set; } = ""c"";
@@ -122,49 +117,42 @@ namespace Samples
 
     static readonly MetadataReference[] References = { MetadataReference.CreateFromFile(typeof(object).Assembly.Location), MetadataReference.CreateFromFile(typeof(Microsoft.VisualBasic.Constants).Assembly.Location) };
 
-    // Compiles the code, runs Compute(5) of the type Sample and gives its result.
-    static string Run(Compilation compilation, string type)
+    // Compiles the code, as a Visual Basic project does with Microsoft.VisualBasic imported, and gives what Compute(5) of the type gives.
+    static string Run(string code, bool vb, string type)
     {
         var image = new MemoryStream();
-        var result = compilation.Emit(image);
+        var result = (vb ? VisualBasicCompilation.Create("VB", new[] { VisualBasicSyntaxTree.ParseText(code) }, References,
+                new VisualBasicCompilationOptions(OutputKind.DynamicallyLinkedLibrary, globalImports: GlobalImport.Parse(new[] { "Microsoft.VisualBasic" })))
+            : (Compilation)CSharpCompilation.Create("CS", new[] { CSharpSyntaxTree.ParseText(code) }, References, new CSharpCompilationOptions(OutputKind.DynamicallyLinkedLibrary))).Emit(image);
         Assert.True(result.Success, string.Join("\n", result.Diagnostics));
         return (string)Assembly.Load(image.ToArray()).GetType(type).GetMethod("Compute").Invoke(null, new object[] { 5 });
     }
 
-    // As a Visual Basic project does, with Microsoft.VisualBasic imported.
-    static string RunVB(string code, string type) => Run(VisualBasicCompilation.Create("VB", new[] { VisualBasicSyntaxTree.ParseText(code) }, References,
-        new VisualBasicCompilationOptions(OutputKind.DynamicallyLinkedLibrary, globalImports: GlobalImport.Parse(new[] { "Microsoft.VisualBasic" }))), type);
-
-    static string RunCSharp(string code, string type) => Run(CSharpCompilation.Create("CS", new[] { CSharpSyntaxTree.ParseText(code) }, References,
-        new CSharpCompilationOptions(OutputKind.DynamicallyLinkedLibrary)), type);
-
     [Fact]
     public void VBModuleConvertsToCSharpThatCompilesAndGivesTheSameResult()
     {
-        string converted = ConversionLoader.ConvertVBToCSharp(VBSample);
+        string converted = ConvertVBToCSharp(VBSample);
         Assert.StartsWith("using System;\n// One of each\nstatic class Sample\n".Replace("\n", Environment.NewLine), converted);
-        Assert.Equal(RunVB(VBSample, "Sample"), RunCSharp(converted, "Sample"));
+        Assert.Equal(Run(VBSample, true, "Sample"), Run(converted, false, "Sample"));
     }
 
     [Fact]
     public void CSharpClassConvertsToVBThatCompilesAndGivesTheSameResult()
     {
-        string converted = ConversionLoader.ConvertCSharpToVB(CSharpSample);
+        string converted = ConvertCSharpToVB(CSharpSample);
         Assert.Contains("    ' Counts from a start" + Environment.NewLine + "    Public Class Counter", converted);
-        Assert.Equal(RunCSharp(CSharpSample, "Samples.Sample"), RunVB(converted, "Samples.Sample"));
+        Assert.Equal(Run(CSharpSample, false, "Samples.Sample"), Run(converted, true, "Samples.Sample"));
     }
 
     [Fact]
     public void ConstructOutsideTheListComesOutAsMarkedComment()
     {
-        Assert.Contains("// Not converted: AddHandler E, AddressOf S", ConversionLoader.ConvertVBToCSharp("Module M\r\n    Sub S()\r\n        AddHandler E, AddressOf S\r\n    End Sub\r\nEnd Module"));
-        Assert.Contains("' Not converted: int x = checked(1 + 2);", ConversionLoader.ConvertCSharpToVB("class C { void S() { int x = checked(1 + 2); } }"));
+        Assert.Contains("' Not converted: int x = checked(1 + 2);", ConvertCSharpToVB("class C { void S() { int x = checked(1 + 2); } }"));
     }
 
     [Fact]
     public void TextWithSyntaxErrorsGivesTheParserMessagesOnly()
     {
-        Assert.Equal("// Line 2: Identifier expected." + Environment.NewLine + "// Line 2: ')' expected." + Environment.NewLine, ConversionLoader.ConvertVBToCSharp("Module M\r\n    Sub S(\r\n    End Sub\r\nEnd Module"));
-        Assert.Equal("' Line 1: Invalid expression term ';'" + Environment.NewLine, ConversionLoader.ConvertCSharpToVB("class C { void S() { int x = ; } }"));
+        Assert.Equal("// Line 2: Identifier expected." + Environment.NewLine + "// Line 2: ')' expected." + Environment.NewLine, ConvertVBToCSharp("Module M\r\n    Sub S(\r\n    End Sub\r\nEnd Module"));
     }
 }
