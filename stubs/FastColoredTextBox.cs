@@ -20,6 +20,7 @@ public class FastColoredTextBox : TextBox
         WordWrap = false;
         ScrollBars = ScrollBars.Both;
         Font = new Font(FontFamily.GenericMonospace, 9.75f);
+        ContextMenu = null;
     }
 
     public Language Language { get; set; }

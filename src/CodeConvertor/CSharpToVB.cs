@@ -8,7 +8,6 @@ using VB = Microsoft.CodeAnalysis.VisualBasic;
 
 namespace CodeConvert.CodeConvertor;
 
-// C# to Visual Basic: members by M, statements by S, expressions and type names by E.
 class CSharpToVB : Converter
 {
     string container = "";
@@ -77,7 +76,6 @@ class CSharpToVB : Converter
             + (body == null ? "" : $"\n{body}End {kind}");
     }
 
-    // A property with => alone has a get alone.
     string Property(PropertyDeclarationSyntax p)
     {
         var accessors = p.AccessorList?.Accessors.Select(a => (a.Keyword.Text, a.Body, a.ExpressionBody)).ToList() ?? new() { ("get", null, p.ExpressionBody) };
@@ -113,7 +111,7 @@ class CSharpToVB : Converter
         WhileStatementSyntax w => B($"Do While {E(w.Condition)}", Stmts(w.Statement), "Loop"),
         DoStatementSyntax d => B("Do", Stmts(d.Statement), $"Loop While {E(d.Condition)}"),
         TryStatementSyntax t => B("Try", t.Block.Statements, "") + string.Concat(t.Catches.Select(c => B(c.Declaration == null ? "Catch"
-            : $"Catch {c.Declaration.Identifier.ValueText} As {E(c.Declaration.Type)}", c.Block.Statements, "")))
+            : $"Catch {c.Declaration.Identifier.ValueText} As {E(c.Declaration.Type)}" + Opt(" When ", c.Filter?.FilterExpression), c.Block.Statements, "")))
             + (t.Finally == null ? "" : B("Finally", t.Finally.Block.Statements, "")) + "End Try",
         UsingStatementSyntax u => B("Using " + (u.Declaration != null ? Declare(u.Declaration.Type, u.Declaration.Variables.Single()) : E(u.Expression)), Stmts(u.Statement), "End Using"),
         ReturnStatementSyntax r => "Return" + Opt(" ", r.Expression),
@@ -191,7 +189,8 @@ class CSharpToVB : Converter
         ImplicitArrayCreationExpressionSyntax a => E(a.Initializer),
         InitializerExpressionSyntax i => $"{{{string.Join(", ", i.Expressions.Select(E))}}}",
         BinaryExpressionSyntax b => Binary(b),
-        PrefixUnaryExpressionSyntax p => ToVB[p.OperatorToken.Text] + (p.OperatorToken.Text is "!" or "~" ? " " : "") + E(p.Operand),
+        PrefixUnaryExpressionSyntax p when p.OperatorToken.Text is "!" or "~" => p.Parent is BinaryExpressionSyntax ? $"(Not {E(p.Operand)})" : "Not " + E(p.Operand),
+        PrefixUnaryExpressionSyntax p => ToVB[p.OperatorToken.Text] + E(p.Operand),
         ParenthesizedExpressionSyntax p => $"({E(p.Expression)})",
         CastExpressionSyntax c => $"CType({E(c.Expression)}, {E(c.Type)})",
         ConditionalExpressionSyntax c => $"If({E(c.Condition)}, {E(c.WhenTrue)}, {E(c.WhenFalse)})",

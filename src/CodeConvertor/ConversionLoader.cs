@@ -16,6 +16,7 @@ public static class ConversionLoader
     public static string ConvertCSharpToVB(string code) => new CSharpToVB().Run(CS.CSharpSyntaxTree.ParseText(code));
 }
 
+// Each way converts members by M, statements by S, expressions and type names by E.
 abstract class Converter
 {
     // Visual Basic and C# words that map one to one; where a word stands twice, its first pair counts.
@@ -30,10 +31,10 @@ abstract class Converter
     static Converter()
     {
         var w = Words.Split(' ');
-        for (int i = 0; i < w.Length; i += 2)
+        for (int i = w.Length - 2; i >= 0; i -= 2)
         {
-            ToCSharp[w[i]] = ToCSharp.TryGetValue(w[i], out var c) ? c : w[i + 1];
-            ToVB[w[i + 1]] = ToVB.TryGetValue(w[i + 1], out var v) ? v : w[i];
+            ToCSharp[w[i]] = w[i + 1];
+            ToVB[w[i + 1]] = w[i];
         }
     }
 
@@ -54,8 +55,7 @@ abstract class Converter
         var references = new[] { MetadataReference.CreateFromFile(typeof(object).Assembly.Location) };
         if (errors.Count == 0)
             Model = (tree is VisualBasicSyntaxTree ? VisualBasicCompilation.Create("Code", new[] { tree }, references) : (Compilation)CS.CSharpCompilation.Create("Code", new[] { tree }, references)).GetSemanticModel(tree);
-        string text = errors.Count > 0 ? string.Concat(errors.Select(d => $"{Remark} Line {d.Location.GetLineSpan().StartLinePosition.Line + 1}: {d.GetMessage()}\n")) : File(tree.GetRoot());
-        return text.Replace("\n", Environment.NewLine);
+        return (errors.Count > 0 ? string.Concat(errors.Select(d => $"{Remark} Line {d.Location.GetLineSpan().StartLinePosition.Line + 1}: {d.GetMessage()}\n")) : File(tree.GetRoot())).Replace("\n", Environment.NewLine);
     }
 
     // Each node on lines of its own after the comments before it, and the comments before the block's end.
@@ -89,12 +89,11 @@ abstract class Converter
         if (text.StartsWith("&H") || text.StartsWith("0x"))
             return hex + text.Substring(2);
         var m = Regex.Match(text, @"^(.*\d)(\D*)$");
-        var suffix = Regex.Match(" " + map + " ", $" {Regex.Escape(m.Groups[2].Value.ToUpperInvariant())}:(\\S*) ");
+        var suffix = Regex.Match(" " + map + " ", $" {m.Groups[2].Value.ToUpperInvariant()}:(\\S*) ");
         return m.Groups[1].Value + (suffix.Success ? suffix.Groups[1].Value : m.Groups[2].Value);
     }
 }
 
-// Visual Basic to C#: members by M, statements by S, expressions and type names by E.
 class VBToCSharp : Converter
 {
     bool inModule;
@@ -200,7 +199,8 @@ class VBToCSharp : Converter
     {
         var d = f.ControlVariable as VariableDeclaratorSyntax;
         string v = d == null ? E(f.ControlVariable) : d.Names[0].Identifier.Text, step = f.StepClause == null ? "++" : " += " + E(f.StepClause.StepValue);
-        return B($"for ({(d == null ? "" : AsType(d.AsClause) + " ")}{v} = {E(f.FromValue)}; {v} {(step.StartsWith(" += -") ? ">=" : "<=")} {E(f.ToValue)}; {v}{step})", body);
+        string type = d != null ? AsType(d.AsClause) + " " : Model.GetSymbolInfo(f.ControlVariable).Symbol is ILocalSymbol l && f.Span.Contains(l.Locations[0].SourceSpan) ? "var " : "";
+        return B($"for ({type}{v} = {E(f.FromValue)}; {v} {(step.StartsWith(" += -") ? ">=" : "<=")} {E(f.ToValue)}; {v}{step})", body);
     }
 
     static string Group(SyntaxNode node, string text) => node is BinaryExpressionSyntax ? $"({text})" : text;

@@ -1,6 +1,6 @@
 namespace WindowsApplication1.My;
 
-// The default form instances of Visual Basic's My.Forms: a new one once the last was closed.
+// Visual Basic's My.Forms: one instance a form, new once the last was closed.
 internal static class MyProject
 {
     internal static class Forms

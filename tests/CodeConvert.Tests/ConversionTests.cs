@@ -117,7 +117,7 @@ namespace Samples
 
     static readonly MetadataReference[] References = { MetadataReference.CreateFromFile(typeof(object).Assembly.Location), MetadataReference.CreateFromFile(typeof(Microsoft.VisualBasic.Constants).Assembly.Location) };
 
-    // Compiles the code, as a Visual Basic project does with Microsoft.VisualBasic imported, and gives what Compute(5) of the type gives.
+    // Compiles the code as a project of its language would and runs Compute(5) of the type.
     static string Run(string code, bool vb, string type)
     {
         var image = new MemoryStream();

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace CodeConvert.Tests;
 
-// The window's jobs on Form1, shown, so that its clicks and its timer work.
+// The window's jobs on Form1, shown so that clicks and the timer work.
 public class FormTests : IDisposable
 {
     readonly Form1 form = new Form1();
@@ -15,7 +15,6 @@ public class FormTests : IDisposable
 
     public void Dispose() => form.Dispose();
 
-    // Lets the timer tick until the condition holds.
     static void WaitFor(Func<bool> condition)
     {
         for (var end = DateTime.Now.AddSeconds(10); !condition() && DateTime.Now < end;)
