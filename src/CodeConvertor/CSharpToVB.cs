@@ -93,7 +93,6 @@ class CSharpToVB : Converter
         _ => null
     }).First(k => k != null);
 
-
     string If(IfStatementSyntax i) => B($"If {E(i.Condition)} Then", Stmts(i.Statement), "")
         + (i.Else == null ? "" : i.Else.Statement is IfStatementSyntax e ? "Else" + If(e) : B("Else", Stmts(i.Else.Statement), ""));
 
