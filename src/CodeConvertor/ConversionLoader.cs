@@ -38,6 +38,8 @@ abstract class Converter
         }
     }
 
+    static readonly MetadataReference[] References = { MetadataReference.CreateFromFile(typeof(object).Assembly.Location) };
+
     readonly HashSet<SyntaxToken> commented = new HashSet<SyntaxToken>();
     protected SemanticModel Model;
 
@@ -52,9 +54,8 @@ abstract class Converter
     public string Run(SyntaxTree tree)
     {
         var errors = tree.GetDiagnostics().Where(d => d.Severity == DiagnosticSeverity.Error).ToList();
-        var references = new[] { MetadataReference.CreateFromFile(typeof(object).Assembly.Location) };
         if (errors.Count == 0)
-            Model = (tree is VisualBasicSyntaxTree ? VisualBasicCompilation.Create("Code", new[] { tree }, references) : (Compilation)CS.CSharpCompilation.Create("Code", new[] { tree }, references)).GetSemanticModel(tree);
+            Model = (tree is VisualBasicSyntaxTree ? VisualBasicCompilation.Create("Code", new[] { tree }, References) : (Compilation)CS.CSharpCompilation.Create("Code", new[] { tree }, References)).GetSemanticModel(tree);
         return (errors.Count > 0 ? string.Concat(errors.Select(d => $"{Remark} Line {d.Location.GetLineSpan().StartLinePosition.Line + 1}: {d.GetMessage()}\n")) : File(tree.GetRoot())).Replace("\n", Environment.NewLine);
     }
 
@@ -133,8 +134,12 @@ class VBToCSharp : Converter
     static string TypeParams(TypeParameterListSyntax list) => list == null ? "" : $"<{string.Join(", ", list.Parameters.Select(p => p.Identifier.Text))}>";
 
     // C# marks the arguments of ByRef parameters with ref.
-    string Args(ArgumentListSyntax list, SyntaxNode call) => list == null ? "" : string.Join(", ", list.Arguments.Select((a, i) =>
-        (Model.GetSymbolInfo(call).Symbol is IMethodSymbol m && i < m.Parameters.Length && m.Parameters[i].RefKind == RefKind.Ref ? "ref " : "") + E(a.GetExpression())));
+    string Args(ArgumentListSyntax list, SyntaxNode call)
+    {
+        var method = Model.GetSymbolInfo(call).Symbol as IMethodSymbol;
+        return list == null ? "" : string.Join(", ", list.Arguments.Select((a, i) =>
+            (i < method?.Parameters.Length && method.Parameters[i].RefKind == RefKind.Ref ? "ref " : "") + E(a.GetExpression())));
+    }
 
     string M(SyntaxNode node) => node switch
     {
