@@ -27,7 +27,7 @@ namespace WindowsApplication1
             {
                 fileName = ofd.FileName;
 
-                if (fileName.EndsWith(".cs"))
+                if (fileName.EndsWith(".cs", StringComparison.OrdinalIgnoreCase))
                 {
                     txtCSharp.Language = FastColoredTextBoxNS.Language.CSharp;
                     txtCSharp.Text = File.ReadAllText(fileName);
