@@ -252,16 +252,15 @@ namespace WindowsApplication1
             [MethodImpl(MethodImplOptions.Synchronized), System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                EventHandler value_Click = Button1_Click;
                 if (_Button1 != null)
                 {
-                    _Button1.Click -= value_Click;
+                    _Button1.Click -= Button1_Click;
                 }
 
                 _Button1 = value;
                 if (_Button1 != null)
                 {
-                    _Button1.Click += value_Click;
+                    _Button1.Click += Button1_Click;
                 }
             }
         }
@@ -279,16 +278,15 @@ namespace WindowsApplication1
             [MethodImpl(MethodImplOptions.Synchronized), System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                EventHandler value_Click = Button2_Click;
                 if (_Button2 != null)
                 {
-                    _Button2.Click -= value_Click;
+                    _Button2.Click -= Button2_Click;
                 }
 
                 _Button2 = value;
                 if (_Button2 != null)
                 {
-                    _Button2.Click += value_Click;
+                    _Button2.Click += Button2_Click;
                 }
             }
         }
@@ -309,16 +307,15 @@ namespace WindowsApplication1
             [MethodImpl(MethodImplOptions.Synchronized), System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                EventHandler value_Click = OpenToolStripMenuItem_Click;
                 if (_OpenToolStripMenuItem != null)
                 {
-                    _OpenToolStripMenuItem.Click -= value_Click;
+                    _OpenToolStripMenuItem.Click -= OpenToolStripMenuItem_Click;
                 }
 
                 _OpenToolStripMenuItem = value;
                 if (_OpenToolStripMenuItem != null)
                 {
-                    _OpenToolStripMenuItem.Click += value_Click;
+                    _OpenToolStripMenuItem.Click += OpenToolStripMenuItem_Click;
                 }
             }
         }
@@ -338,16 +335,15 @@ namespace WindowsApplication1
             [MethodImpl(MethodImplOptions.Synchronized), System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                EventHandler value_Tick = Timer1_Tick;
                 if (_Timer1 != null)
                 {
-                    _Timer1.Tick -= value_Tick;
+                    _Timer1.Tick -= Timer1_Tick;
                 }
 
                 _Timer1 = value;
                 if (_Timer1 != null)
                 {
-                    _Timer1.Tick += value_Tick;
+                    _Timer1.Tick += Timer1_Tick;
                 }
             }
         }
@@ -366,16 +362,15 @@ namespace WindowsApplication1
             [MethodImpl(MethodImplOptions.Synchronized), System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                EventHandler value_Click = AboutToolStripMenuItem_Click;
                 if (_AboutToolStripMenuItem != null)
                 {
-                    _AboutToolStripMenuItem.Click -= value_Click;
+                    _AboutToolStripMenuItem.Click -= AboutToolStripMenuItem_Click;
                 }
 
                 _AboutToolStripMenuItem = value;
                 if (_AboutToolStripMenuItem != null)
                 {
-                    _AboutToolStripMenuItem.Click += value_Click;
+                    _AboutToolStripMenuItem.Click += AboutToolStripMenuItem_Click;
                 }
             }
         }
@@ -394,16 +389,15 @@ namespace WindowsApplication1
             [MethodImpl(MethodImplOptions.Synchronized), System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                EventHandler value_Click = ClearToolStripMenuItem_Click;
                 if (_ClearToolStripMenuItem != null)
                 {
-                    _ClearToolStripMenuItem.Click -= value_Click;
+                    _ClearToolStripMenuItem.Click -= ClearToolStripMenuItem_Click;
                 }
 
                 _ClearToolStripMenuItem = value;
                 if (_ClearToolStripMenuItem != null)
                 {
-                    _ClearToolStripMenuItem.Click += value_Click;
+                    _ClearToolStripMenuItem.Click += ClearToolStripMenuItem_Click;
                 }
             }
         }
@@ -422,16 +416,15 @@ namespace WindowsApplication1
             [MethodImpl(MethodImplOptions.Synchronized), System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                EventHandler value_Click = ClearToolStripMenuItem1_Click;
                 if (_ClearToolStripMenuItem1 != null)
                 {
-                    _ClearToolStripMenuItem1.Click -= value_Click;
+                    _ClearToolStripMenuItem1.Click -= ClearToolStripMenuItem1_Click;
                 }
 
                 _ClearToolStripMenuItem1 = value;
                 if (_ClearToolStripMenuItem1 != null)
                 {
-                    _ClearToolStripMenuItem1.Click += value_Click;
+                    _ClearToolStripMenuItem1.Click += ClearToolStripMenuItem1_Click;
                 }
             }
         }
@@ -449,16 +442,15 @@ namespace WindowsApplication1
             [MethodImpl(MethodImplOptions.Synchronized), System.Diagnostics.DebuggerNonUserCode()]
             set
             {
-                EventHandler value_Click = AlwaysOnTopToolStripMenuItem_Click;
                 if (_AlwaysOnTopToolStripMenuItem != null)
                 {
-                    _AlwaysOnTopToolStripMenuItem.Click -= value_Click;
+                    _AlwaysOnTopToolStripMenuItem.Click -= AlwaysOnTopToolStripMenuItem_Click;
                 }
 
                 _AlwaysOnTopToolStripMenuItem = value;
                 if (_AlwaysOnTopToolStripMenuItem != null)
                 {
-                    _AlwaysOnTopToolStripMenuItem.Click += value_Click;
+                    _AlwaysOnTopToolStripMenuItem.Click += AlwaysOnTopToolStripMenuItem_Click;
                 }
             }
         }

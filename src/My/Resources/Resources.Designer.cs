@@ -20,8 +20,7 @@ namespace WindowsApplication1.My.Resources
             {
                 if (ReferenceEquals(resourceMan, null))
                 {
-                    var temp = new System.Resources.ResourceManager("WindowsApplication1.Resources", typeof(Resources).Assembly);
-                    resourceMan = temp;
+                    resourceMan = new System.Resources.ResourceManager("WindowsApplication1.Resources", typeof(Resources).Assembly);
                 }
                 return resourceMan;
             }
