@@ -1,5 +1,4 @@
 using CodeConvert.CodeConvertor;
-using Microsoft.VisualBasic;
 using System;
 using System.IO;
 using System.Windows.Forms;

@@ -1,5 +1,3 @@
-using System.ComponentModel;
-
 namespace WindowsApplication1.My.Resources
 {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
