@@ -5,7 +5,7 @@ namespace WindowsApplication1
     public partial class About : System.Windows.Forms.Form
     {
         [System.Diagnostics.DebuggerNonUserCode()]
-        public About() : base()
+        public About()
         {
             InitializeComponent();
         }

@@ -7,7 +7,7 @@ namespace WindowsApplication1
     public partial class Form1 : System.Windows.Forms.Form
     {
         [System.Diagnostics.DebuggerNonUserCode()]
-        public Form1() : base()
+        public Form1()
         {
             InitializeComponent();
         }
