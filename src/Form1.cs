@@ -70,7 +70,7 @@ namespace WindowsApplication1
 
         private void AboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            WindowsApplication1.My.MyProject.Forms.About.Show();
+            My.MyProject.Forms.About.Show();
         }
 
         private void ClearToolStripMenuItem_Click(object sender, EventArgs e)
