@@ -21,10 +21,9 @@ namespace WindowsApplication1
         private void OpenToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ofd.Filter = "CSharp Files (*.cs)|*.cs|VB Files (*.vb)|*.vb";
-            string fileName;
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                fileName = ofd.FileName;
+                string fileName = ofd.FileName;
 
                 if (fileName.EndsWith(".cs", StringComparison.OrdinalIgnoreCase))
                 {
